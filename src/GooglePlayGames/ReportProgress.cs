@@ -1,0 +1,9 @@
+using System;
+
+namespace GooglePlayGames
+{
+    /// <summary>
+    /// Reports progress on an achievement.
+    /// </summary>
+    internal delegate void ReportProgress(string id, double progress, Action<bool> callback);
+}
