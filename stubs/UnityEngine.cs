@@ -60,6 +60,7 @@ namespace UnityEngine
             return component;
         }
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
         Component Add(Component component)
         {
