@@ -97,7 +97,7 @@ namespace UnityEngine
     public static class Engine
     {
         public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-        public static int frameCount;
+        internal static int frameCount;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<(MonoBehaviour owner, string method, float due)> invokes = new List<(MonoBehaviour, string, float)>();
         static readonly List<(MonoBehaviour owner, IEnumerator routine, Func<bool> ready)> routines = new List<(MonoBehaviour, IEnumerator, Func<bool>)>();
@@ -444,7 +444,12 @@ namespace UnityEngine
             });
         }
 
-        internal bool Wait() => request.Wait(TimeSpan.FromSeconds(15)) || true;
+        /// <summary>Blocks until the request ends; HttpClient's timeout bounds the wait.</summary>
+        internal bool Wait()
+        {
+            request.Wait();
+            return true;
+        }
 
         /// <summary>Takes the size of a PNG from its header.</summary>
         public void LoadImageIntoTexture(Texture2D texture)

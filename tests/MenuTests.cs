@@ -21,7 +21,7 @@ public class MenuTests
     public void AFinishedVideoAddsCoinsAndNoVideoShowsTheToast()
     {
         var prefs = NewPrefs();
-        var output = Play("load menu; ads finish; click CoinsButton; show CoinText; ads skip; click CoinsButton; show CoinText; ads none; click CoinsButton; show Toast; wait 0.6; show Toast", prefs);
+        var output = Play("load menu; ads finish; click CoinsButton; show CoinText; ads skip; click CoinsButton; show CoinText; ads none; click CoinsButton; wait 0.5; show Toast; wait 0.1; show Toast", prefs);
         Assert.Equal(new[] { "Text: text=200", "Text: text=200" }, Shown(output, "Text:"));
         Assert.Equal(new[] { "Animator: state=null bools={toast: True}", "Animator: state=null bools={toast: False}" }, Shown(output, "Animator:"));
         Assert.Contains("ca=200", File.ReadAllLines(prefs));
