@@ -1,8 +1,8 @@
 #pragma warning disable 1591
 
 /// <summary>
-/// Play Games achievement ids; ShowVideoAdScript reports coined_it from this class. NewClass and
-/// ClaasNew hold identical values.
+/// Play Games achievement ids; ShowVideoAdScript reports coined_it and jackpot from this class.
+/// NewClass and ClaasNew hold identical values.
 /// </summary>
 public static class ClassplayService
 {

@@ -2,7 +2,7 @@
 
 /// <summary>
 /// A separate id set with a different prefix; ShowVideoAdScript reports the 20000-coin achievement
-/// from here, not from ClassplayService's jackpot entry.
+/// from ClassplayService's jackpot entry, not from here.
 /// </summary>
 public static class PlayServicesClass
 {

@@ -88,7 +88,7 @@ public class ShowVideoAdScript : MonoBehaviour
         // sent at most once.
         if (PlayerPrefs.GetInt("ca") >= 20000 && !PlayerPrefs.HasKey("Jackpot") && Social.localUser.authenticated == true)
         { 
-         Social.ReportProgress(PlayServicesClass.achievement_earn_20000_coins, 100, (bool success) =>
+         Social.ReportProgress(ClassplayService.achievement_jackpot, 100, (bool success) =>
             {
                 PlayerPrefs.SetInt("Jackpot", 1);
                  PlayerPrefs.Save();

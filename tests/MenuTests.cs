@@ -30,7 +30,7 @@ public class MenuTests
     [Fact]
     public void CoinAchievementsAreReportedOnceAndOnlyWhenSignedIn()
     {
-        const string coinedIt = "ReportProgress CgkIoqSw6vIdEAIQCg 100", jackpot = "ReportProgress CgkI3vvuidcCEAIQBA 100";
+        const string coinedIt = "ReportProgress CgkIoqSw6vIdEAIQCg 100", jackpot = "ReportProgress CgkIoqSw6vIdEAIQCQ 100";
         var prefs = NewPrefs("ca=4800\n");
         Assert.Equal(1, Count(Play("signin; ads finish; load menu; click CoinsButton; click CoinsButton", prefs), coinedIt));
         Assert.Contains("CoinedIt=1", File.ReadAllLines(prefs));
