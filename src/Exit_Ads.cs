@@ -60,7 +60,7 @@ public class Exit_Ads : MonoBehaviour
     /// </summary>
     public void Start()
     {
-        // Only s1 is checked as the cache marker: if it is set, all five sprites are reused and
+        // Cached sprites and creative ids are reused; once all five sprites are kept,
         // ContinueSendingData skips the campaign request, so images download once per Sprite_Saver
         // lifetime.
         if (Sprite_Saver._Instance.s1 != null)
@@ -70,6 +70,11 @@ public class Exit_Ads : MonoBehaviour
             adsImg3.sprite = Sprite_Saver._Instance.s3;
             adsImg4.sprite = Sprite_Saver._Instance.s4;
             adsImg5.sprite = Sprite_Saver._Instance.s5;
+            Creativeid_1 = Sprite_Saver._Instance.s1Creativeid;
+            Creativeid_2 = Sprite_Saver._Instance.s2Creativeid;
+            Creativeid_3 = Sprite_Saver._Instance.s3Creativeid;
+            Creativeid_4 = Sprite_Saver._Instance.s4Creativeid;
+            Creativeid_5 = Sprite_Saver._Instance.s5Creativeid;
         }
 
 
@@ -129,9 +134,10 @@ public class Exit_Ads : MonoBehaviour
         // The campaign request always identifies itself as coming from android.
         form1.AddField("gameId", Gameid1);
         form1.AddField("requestFrom", requestFrom);
-        // Skipping this when sprites are cached also means the Creativeid fields and image URLs
-        // keep their existing values.
-        if (Sprite_Saver._Instance.s1 == null)
+        // Skipped only when all five sprites are cached; the Creativeid fields then come from
+        // Sprite_Saver.
+        if (Sprite_Saver._Instance.s1 == null || Sprite_Saver._Instance.s2 == null || Sprite_Saver._Instance.s3 == null
+            || Sprite_Saver._Instance.s4 == null || Sprite_Saver._Instance.s5 == null)
         {
             Debug.Log("Downloaded Exit Ads");
             WWW www5 = new WWW(UrlGetCampaign, form1);
@@ -187,6 +193,7 @@ public class Exit_Ads : MonoBehaviour
                 // throws.
                 Creativeid_1 = Creativeid_1.Substring(1, Creativeid_1.Length - 1);
                 Creativeid_1 = Creativeid_1.Substring(0, Creativeid_1.Length - 1);
+                Sprite_Saver._Instance.s1Creativeid = Creativeid_1;
                 
             }
             if (Creativeid_2 != null)
@@ -194,6 +201,7 @@ public class Exit_Ads : MonoBehaviour
                 
                 Creativeid_2 = Creativeid_2.Substring(1, Creativeid_2.Length - 1);
                 Creativeid_2 = Creativeid_2.Substring(0, Creativeid_2.Length - 1);
+                Sprite_Saver._Instance.s2Creativeid = Creativeid_2;
                
             }
             if (Creativeid_3 != null)
@@ -201,18 +209,21 @@ public class Exit_Ads : MonoBehaviour
        
                 Creativeid_3 = Creativeid_3.Substring(1, Creativeid_3.Length - 1);
                 Creativeid_3 = Creativeid_3.Substring(0, Creativeid_3.Length - 1);
+                Sprite_Saver._Instance.s3Creativeid = Creativeid_3;
             }
             if (Creativeid_4 != null)
             {
                 
                 Creativeid_4 = Creativeid_4.Substring(1, Creativeid_4.Length - 1);
                 Creativeid_4 = Creativeid_4.Substring(0, Creativeid_4.Length - 1);
+                Sprite_Saver._Instance.s4Creativeid = Creativeid_4;
             }
             if (Creativeid_5 != null)
             {
                
                 Creativeid_5 = Creativeid_5.Substring(1, Creativeid_5.Length - 1);
                 Creativeid_5 = Creativeid_5.Substring(0, Creativeid_5.Length - 1);
+                Sprite_Saver._Instance.s5Creativeid = Creativeid_5;
             }
 
             if (imageLinkUrl1!=null)
@@ -220,7 +231,7 @@ public class Exit_Ads : MonoBehaviour
                 imageLinkUrl1 = imageLinkUrl1.Substring(1, imageLinkUrl1.Length - 1);
                 imageLinkUrl1 = imageLinkUrl1.Substring(0, imageLinkUrl1.Length - 1);
                 // Links are kept in Sprite_Saver next to the sprites so they outlive this
-                // component, unlike the Creativeid fields.
+                // component, as the Creativeid fields are.
                 Sprite_Saver._Instance.s1Link = imageLinkUrl1;
                 print("imageLinkUrl1"+ imageLinkUrl1);
             }
@@ -376,10 +387,12 @@ public class Exit_Ads : MonoBehaviour
         WWW www4 = new WWW(imageurl1);
 
         yield return www4;
-        if (www4 != null)
+        // A failed download caches no sprite, so a later Start requests the ads again.
+        if (www4.error != null)
         {
-            www4.LoadImageIntoTexture(texture);
+            yield break;
         }
+        www4.LoadImageIntoTexture(texture);
 
         // The rect spans the whole loaded texture and the pivot is the centre, so the sprite keeps
         // the image's own size.
@@ -403,10 +416,11 @@ public class Exit_Ads : MonoBehaviour
         WWW www5 = new WWW(imageurl2);
 
         yield return www5;
-        if (www5 != null)
+        if (www5.error != null)
         {
-            www5.LoadImageIntoTexture(texture);
+            yield break;
         }
+        www5.LoadImageIntoTexture(texture);
 
         Sprite s2 = Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         Sprite_Saver._Instance.s2 = s2;
@@ -426,10 +440,11 @@ public class Exit_Ads : MonoBehaviour
         WWW www6 = new WWW(imageurl3);
 
         yield return www6;
-        if (www6 != null)
+        if (www6.error != null)
         {
-            www6.LoadImageIntoTexture(texture);
+            yield break;
         }
+        www6.LoadImageIntoTexture(texture);
 
         Sprite s3 = Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         Sprite_Saver._Instance.s3 = s3;
@@ -449,10 +464,11 @@ public class Exit_Ads : MonoBehaviour
         WWW www7 = new WWW(imageurl4);
 
         yield return www7;
-        if (www7 != null)
+        if (www7.error != null)
         {
-            www7.LoadImageIntoTexture(texture);
+            yield break;
         }
+        www7.LoadImageIntoTexture(texture);
 
         Sprite s4 = Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         Sprite_Saver._Instance.s4 = s4;
@@ -472,10 +488,11 @@ public class Exit_Ads : MonoBehaviour
         WWW www8 = new WWW(imageurl5);
 
         yield return www8;
-        if (www8 != null)
+        if (www8.error != null)
         {
-            www8.LoadImageIntoTexture(texture);
+            yield break;
         }
+        www8.LoadImageIntoTexture(texture);
 
         Sprite s5 = Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         Sprite_Saver._Instance.s5 = s5;

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Keeps the exit ads' sprites and links across scene loads, so they are downloaded once.
+/// Keeps the exit ads' sprites, links and creative ids across scene loads, so they are downloaded
+/// once.
 /// </summary>
 public class Sprite_Saver : MonoBehaviour
 {
@@ -18,6 +19,12 @@ public class Sprite_Saver : MonoBehaviour
     public string s3Link;
     public string s4Link;
     public string s5Link;
+
+    public string s1Creativeid;
+    public string s2Creativeid;
+    public string s3Creativeid;
+    public string s4Creativeid;
+    public string s5Creativeid;
 
     void Awake()
     {

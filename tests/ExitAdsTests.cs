@@ -35,7 +35,7 @@ public class ExitAdsTests
         for (int i = 0; i < 100 && !Connects(port); i++)
             Thread.Sleep(50);
 
-        var output = Play("load menu; wait 0.2; show SpriteSaver; show ExitAd3; click ExitAd2; wait 0.1; show ExitAds; load menu; wait 0.2; show ExitAd4", null, "http://127.0.0.1:" + port);
+        var output = Play("load menu; wait 0.2; show SpriteSaver; show ExitAd3; click ExitAd2; wait 0.1; show ExitAds; load menu; wait 0.2; show ExitAd4; click ExitAd4; wait 0.1", null, "http://127.0.0.1:" + port);
         server.Kill();
         var requests = server.StandardOutput.ReadToEnd();
 
@@ -44,6 +44,7 @@ public class ExitAdsTests
         Assert.Contains("MenuManager: rang=2", output);
         Assert.Contains("OpenURL https://ads.test/2", output);
         Assert.Contains("POST /click creativeId=cr2 requestFrom=android", requests);
+        Assert.Contains("POST /click creativeId=cr4 requestFrom=android", requests);
         Assert.Contains("userType=1", requests);
         Assert.Equal((2, 1), (Count(requests, "POST /userdata"), Count(requests, "POST /campaign gameId=g7 requestFrom=android")));
     }
