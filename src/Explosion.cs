@@ -57,8 +57,6 @@ public class Explosion : MonoBehaviour
         rCharc = lvlInstance.currentbikerObject;
 
 
-        _instanceCurrent.rearWheel.freezeRotation = true;
-        _instanceCurrent.frontWheel.freezeRotation = true;
         _instanceCurrent.body.constraints = RigidbodyConstraints.None;
         _instanceCurrent.rearWheel.constraints = RigidbodyConstraints.None;
         _instanceCurrent.frontWheel.constraints = RigidbodyConstraints.None;
@@ -71,9 +69,12 @@ public class Explosion : MonoBehaviour
         _instanceCurrent.rearWheel.AddForce(new Vector3(0, 3800, 1200) * Time.deltaTime, ForceMode.Impulse);
         _instanceCurrent.frontWheel.AddForce(new Vector3(0, 5460, 1200) * Time.deltaTime, ForceMode.Impulse);
 
-       // After the kick, X is locked again so the wheels stay in the YZ plane.
+       // After the kick, X is locked again so the wheels stay in the YZ plane; their rotation is
+       // frozen after that, as setting constraints clears it.
        _instanceCurrent.rearWheel.constraints = RigidbodyConstraints.FreezePositionX;
         _instanceCurrent.frontWheel.constraints = RigidbodyConstraints.FreezePositionX;
+        _instanceCurrent.rearWheel.freezeRotation = true;
+        _instanceCurrent.frontWheel.freezeRotation = true;
         AddExplosionFunctionCharacter();
 
 
