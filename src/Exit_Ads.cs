@@ -48,8 +48,6 @@ public class Exit_Ads : MonoBehaviour
     public Image adsImg4;
     public Image adsImg5;
 
-    private string jsonData1;
-    private string jsonData;
 
     public MenuManager Uicont;
 
@@ -79,29 +77,29 @@ public class Exit_Ads : MonoBehaviour
 
 
         Debug.Log("Trying to push user data to server");
-        WWWForm form1 = new WWWForm();
+        WWWForm form = new WWWForm();
 
-        string apikey1 = "YOUR_API_KEY";
+        string apiKey = "YOUR_API_KEY";
         string deviceid = SystemInfo.deviceUniqueIdentifier;
         string devicemodel = SystemInfo.deviceModel;
         string ramsize = SystemInfo.systemMemorySize.ToString();
         string osversion = SystemInfo.operatingSystem;
         string usertype = "1";
 
-        form1.AddField("apiKey", apikey1);
-        form1.AddField("deviceId", deviceid);
-        form1.AddField("deviceName", devicemodel);
-        form1.AddField("ramSize", ramsize);
-        form1.AddField("osVersion", osversion);
-        form1.AddField("userType", usertype);
+        form.AddField("apiKey", apiKey);
+        form.AddField("deviceId", deviceid);
+        form.AddField("deviceName", devicemodel);
+        form.AddField("ramSize", ramsize);
+        form.AddField("osVersion", osversion);
+        form.AddField("userType", usertype);
 
-        // The response is handled in WaitForRequest, which reads gameId from it before the
+        // The response is handled in WaitForUserData, which reads gameId from it before the
         // campaign request is built.
-        WWW www1 = new WWW(phpURLUserData, form1);
-        StartCoroutine(WaitForRequest(www1));
+        WWW www = new WWW(phpURLUserData, form);
+        StartCoroutine(WaitForUserData(www));
     }
 
-    IEnumerator WaitForRequest(WWW www)
+    IEnumerator WaitForUserData(WWW www)
     {
         yield return www;
 
@@ -126,22 +124,21 @@ public class Exit_Ads : MonoBehaviour
     }
     void ContinueSendingData()
     {
-        WWWForm form1 = new WWWForm();
+        WWWForm form = new WWWForm();
 
         string requestFrom = "android";
-        string Gameid1= gameid.ToString();
 
         // The campaign request always identifies itself as coming from android.
-        form1.AddField("gameId", Gameid1);
-        form1.AddField("requestFrom", requestFrom);
+        form.AddField("gameId", gameid.ToString());
+        form.AddField("requestFrom", requestFrom);
         // Skipped only when all five sprites are cached; the Creativeid fields then come from
         // Sprite_Saver.
         if (Sprite_Saver._Instance.s1 == null || Sprite_Saver._Instance.s2 == null || Sprite_Saver._Instance.s3 == null
             || Sprite_Saver._Instance.s4 == null || Sprite_Saver._Instance.s5 == null)
         {
             Debug.Log("Downloaded Exit Ads");
-            WWW www5 = new WWW(UrlGetCampaign, form1);
-            StartCoroutine(WaitForRequest1(www5));
+            WWW www = new WWW(UrlGetCampaign, form);
+            StartCoroutine(WaitForCampaigns(www));
         }
 
     }
@@ -150,39 +147,38 @@ public class Exit_Ads : MonoBehaviour
     /// Parses the campaign list, strips quotes from each field, stores the links and starts one
     /// image download per ad. On error nothing is parsed and no downloads start.
     /// </summary>
-    IEnumerator WaitForRequest1(WWW www2)
+    IEnumerator WaitForCampaigns(WWW www)
     {
 
-        yield return www2;
+        yield return www;
 
         // check for errors
-        if (www2.error == null)
+        if (www.error == null)
         {
-            Debug.Log("No Errors Here---- ! " + www2.text);
-            jsonData = www2.text;
+            Debug.Log("No Errors Here---- ! " + www.text);
 
-            var N2 = JSON.Parse(jsonData);
+            var N = JSON.Parse(www.text);
             // The campaign response is read as a list of at least five entries; within each entry,
             // position 4 holds the creative id, 5 the image URL and 3 the click-through link.
-            Creativeid_1 = N2[0][4].ToString();
-            Creativeid_2 = N2[1][4].ToString();
-            Creativeid_3 = N2[2][4].ToString();
-            Creativeid_4 = N2[3][4].ToString();
-            Creativeid_5 = N2[4][4].ToString();
+            Creativeid_1 = N[0][4].ToString();
+            Creativeid_2 = N[1][4].ToString();
+            Creativeid_3 = N[2][4].ToString();
+            Creativeid_4 = N[3][4].ToString();
+            Creativeid_5 = N[4][4].ToString();
 
            
 
-            imageurl1 = N2[0][5].ToString();
-            imageurl2 = N2[1][5].ToString();
-            imageurl3 = N2[2][5].ToString();
-            imageurl4 = N2[3][5].ToString();
-            imageurl5 = N2[4][5].ToString();
+            imageurl1 = N[0][5].ToString();
+            imageurl2 = N[1][5].ToString();
+            imageurl3 = N[2][5].ToString();
+            imageurl4 = N[3][5].ToString();
+            imageurl5 = N[4][5].ToString();
 
-            imageLinkUrl1= N2[0][3].ToString();
-            imageLinkUrl2 = N2[1][3].ToString();
-            imageLinkUrl3 = N2[2][3].ToString();
-            imageLinkUrl4= N2[3][3].ToString();
-            imageLinkUrl5 = N2[4][3].ToString();
+            imageLinkUrl1= N[0][3].ToString();
+            imageLinkUrl2 = N[1][3].ToString();
+            imageLinkUrl3 = N[2][3].ToString();
+            imageLinkUrl4= N[3][3].ToString();
+            imageLinkUrl5 = N[4][3].ToString();
 
             if (Creativeid_1 != null)
             {
@@ -308,7 +304,7 @@ public class Exit_Ads : MonoBehaviour
         }
         else
         {
-            Debug.Log("Some Errors Here !" + www2.error);
+            Debug.Log("Some Errors Here !" + www.error);
         }
 
     }
@@ -318,7 +314,7 @@ public class Exit_Ads : MonoBehaviour
     public void GetClickCount()
     {
 
-        WWWForm form5 = new WWWForm();
+        WWWForm form = new WWWForm();
 
         string requestFrom = "android";
 
@@ -326,33 +322,33 @@ public class Exit_Ads : MonoBehaviour
         // posts a form with no fields.
         if (Uicont.rang == 1)
         {
-            form5.AddField("creativeId", Creativeid_1);
-            form5.AddField("requestFrom", requestFrom);
+            form.AddField("creativeId", Creativeid_1);
+            form.AddField("requestFrom", requestFrom);
         }
         if (Uicont.rang == 2)
         {
-            form5.AddField("creativeId", Creativeid_2);
-            form5.AddField("requestFrom", requestFrom);
+            form.AddField("creativeId", Creativeid_2);
+            form.AddField("requestFrom", requestFrom);
         }
         if (Uicont.rang == 3)
         {
-            form5.AddField("creativeId", Creativeid_3);
-            form5.AddField("requestFrom", requestFrom);
+            form.AddField("creativeId", Creativeid_3);
+            form.AddField("requestFrom", requestFrom);
         }
         if (Uicont.rang == 4)
         {
-            form5.AddField("creativeId", Creativeid_4);
-            form5.AddField("requestFrom", requestFrom);
+            form.AddField("creativeId", Creativeid_4);
+            form.AddField("requestFrom", requestFrom);
         }
         if (Uicont.rang == 5)
         {
-            form5.AddField("creativeId", Creativeid_5);
-            form5.AddField("requestFrom", requestFrom);
+            form.AddField("creativeId", Creativeid_5);
+            form.AddField("requestFrom", requestFrom);
         }
 
 
-        WWW www5 = new WWW(UrlGetClickCount, form5);
-        StartCoroutine(WaitForRequest5(www5));
+        WWW www = new WWW(UrlGetClickCount, form);
+        StartCoroutine(WaitForClickCount(www));
 
 
     }
@@ -360,20 +356,20 @@ public class Exit_Ads : MonoBehaviour
     /// <summary>
     /// The reply is only logged; nothing depends on its content.
     /// </summary>
-    IEnumerator WaitForRequest5(WWW www5)
+    IEnumerator WaitForClickCount(WWW www)
     {
-        yield return www5;
+        yield return www;
 
         // check for errors
-        if (www5.error == null)
+        if (www.error == null)
         {
-            Debug.Log("No Errors Here click ! " + www5.text);
+            Debug.Log("No Errors Here click ! " + www.text);
 
             
         }
         else
         {
-            Debug.Log("Some Errors Here click !" + www5.error);
+            Debug.Log("Some Errors Here click !" + www.error);
         }
 
     }
@@ -384,15 +380,15 @@ public class Exit_Ads : MonoBehaviour
         // The 1x1 texture is only a holder; LoadImageIntoTexture replaces its contents and size
         // with the downloaded image.
         Texture2D texture = new Texture2D(1, 1);
-        WWW www4 = new WWW(imageurl1);
+        WWW www = new WWW(imageurl1);
 
-        yield return www4;
+        yield return www;
         // A failed download caches no sprite, so a later Start requests the ads again.
-        if (www4.error != null)
+        if (www.error != null)
         {
             yield break;
         }
-        www4.LoadImageIntoTexture(texture);
+        www.LoadImageIntoTexture(texture);
 
         // The rect spans the whole loaded texture and the pivot is the centre, so the sprite keeps
         // the image's own size.
@@ -413,14 +409,14 @@ public class Exit_Ads : MonoBehaviour
     {
 
         Texture2D texture = new Texture2D(1, 1);
-        WWW www5 = new WWW(imageurl2);
+        WWW www = new WWW(imageurl2);
 
-        yield return www5;
-        if (www5.error != null)
+        yield return www;
+        if (www.error != null)
         {
             yield break;
         }
-        www5.LoadImageIntoTexture(texture);
+        www.LoadImageIntoTexture(texture);
 
         Sprite s2 = Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         Sprite_Saver._Instance.s2 = s2;
@@ -437,14 +433,14 @@ public class Exit_Ads : MonoBehaviour
     {
 
         Texture2D texture = new Texture2D(1, 1);
-        WWW www6 = new WWW(imageurl3);
+        WWW www = new WWW(imageurl3);
 
-        yield return www6;
-        if (www6.error != null)
+        yield return www;
+        if (www.error != null)
         {
             yield break;
         }
-        www6.LoadImageIntoTexture(texture);
+        www.LoadImageIntoTexture(texture);
 
         Sprite s3 = Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         Sprite_Saver._Instance.s3 = s3;
@@ -461,14 +457,14 @@ public class Exit_Ads : MonoBehaviour
     {
 
         Texture2D texture = new Texture2D(1, 1);
-        WWW www7 = new WWW(imageurl4);
+        WWW www = new WWW(imageurl4);
 
-        yield return www7;
-        if (www7.error != null)
+        yield return www;
+        if (www.error != null)
         {
             yield break;
         }
-        www7.LoadImageIntoTexture(texture);
+        www.LoadImageIntoTexture(texture);
 
         Sprite s4 = Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         Sprite_Saver._Instance.s4 = s4;
@@ -485,14 +481,14 @@ public class Exit_Ads : MonoBehaviour
     {
 
         Texture2D texture = new Texture2D(1, 1);
-        WWW www8 = new WWW(imageurl5);
+        WWW www = new WWW(imageurl5);
 
-        yield return www8;
-        if (www8.error != null)
+        yield return www;
+        if (www.error != null)
         {
             yield break;
         }
-        www8.LoadImageIntoTexture(texture);
+        www.LoadImageIntoTexture(texture);
 
         Sprite s5 = Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         Sprite_Saver._Instance.s5 = s5;
