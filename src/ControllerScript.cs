@@ -38,7 +38,7 @@ public class ControllerScript : MonoBehaviour
     public void AssignControls()
     {
         // Relies on the accelerate button being the bike's sixth child (index 5).
-        Accelerate = currentBikeObject.gameObject.transform.GetChild(5).gameObject.GetComponent<Button>();
+        Accelerate = currentBikeObject.transform.GetChild(5).gameObject.GetComponent<Button>();
 
 
 

@@ -23,7 +23,7 @@ public class Explosion : MonoBehaviour
 
     void Start()
     {
-        explode = gameObject.transform.GetChild(0).transform.GetComponent<ParticleSystem>();
+        explode = gameObject.transform.GetChild(0).GetComponent<ParticleSystem>();
     }
 
     // Update is called once per frame
@@ -102,9 +102,7 @@ public class Explosion : MonoBehaviour
     }  
     public void DisableMineObject()
     {
-        Transform oTransform = GetComponent<Transform>();
-
-        oTransform.gameObject.SetActive(false);
+        gameObject.SetActive(false);
 
     }
 }

@@ -26,7 +26,7 @@ public class ShowVideoAdScript : MonoBehaviour
         gameObject.GetComponent<Button>().onClick.AddListener(EarnCoins);
         // The toast Animator must sit on the fourth child (index 3); reordering the children
         // breaks this lookup.
-        toastAnim = gameObject.transform.GetChild(3).transform.gameObject.GetComponent<Animator>();
+        toastAnim = gameObject.transform.GetChild(3).GetComponent<Animator>();
        
     }
 
