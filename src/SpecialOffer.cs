@@ -120,10 +120,10 @@ public class SpecialOffer : MonoBehaviour
             PlayerPrefs.SetInt("OFFER_AVAIL", 1);
 
             // The integer Range excludes 7, so the duration is 12, 24, 36, 48, 60 or 72 hours.
-            int randonHoursPicker = UnityEngine.Random.Range(1, 7);
-            Debug.Log("The offer was created for duration of " + (randonHoursPicker * 12) + " hours");
-            offerDurationHours = 12 * randonHoursPicker;
-            PlayerPrefs.SetInt("OFFER_DUR", (12 * randonHoursPicker));
+            int randomHoursPicker = UnityEngine.Random.Range(1, 7);
+            Debug.Log("The offer was created for duration of " + (randomHoursPicker * 12) + " hours");
+            offerDurationHours = 12 * randomHoursPicker;
+            PlayerPrefs.SetInt("OFFER_DUR", (12 * randomHoursPicker));
         }
     }
 
