@@ -13,12 +13,12 @@ namespace GooglePlayGames.BasicApi
     public enum DataSource
     {
         /// <summary>
-        /// R e a d c a c h e o r n e t w o r k.
+        /// Read from the cache or the network.
         /// </summary>
         ReadCacheOrNetwork,
 
         /// <summary>
-        /// R e a d n e t w o r k o n l y.
+        /// Read from the network only.
         /// </summary>
         ReadNetworkOnly,
     }
