@@ -1,5 +1,5 @@
-// The start: does the engine's part. Builds the level and menu scenes (Scenes.cs) and plays them from
-// commands read on standard input, one a line (see README.md).
+// The example program does the engine's part: it builds the level and menu scenes (Scenes.cs) and
+// plays them from commands read on standard input, one a line (see README.md).
 using System;
 using System.Globalization;
 using System.Linq;

@@ -8,7 +8,7 @@ using System.Threading;
 using Xunit;
 using static Example;
 
-/// <summary>J19 through the example's menu scene, against the exit-ads server stand-in.</summary>
+/// <summary>The exit ads through the example's menu scene, against the exit-ads server stand-in.</summary>
 public class ExitAdsTests
 {
     static int FreePort()

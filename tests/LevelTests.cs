@@ -2,7 +2,7 @@ using System.Linq;
 using Xunit;
 using static Example;
 
-/// <summary>The level jobs J1 to J10, through the example's level scene.</summary>
+/// <summary>The level scene's scripts, played through the example.</summary>
 public class LevelTests
 {
     [Fact]

@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using Xunit;
 using static Example;
 
-/// <summary>The menu jobs J11 to J18, through the example's menu scene.</summary>
+/// <summary>The menu scene's scripts, played through the example.</summary>
 public class MenuTests
 {
     [Fact]

@@ -3,8 +3,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// J16 and J17 in this process, through the example's menu scene: a purchase is not granted by
-/// anything in a run, so the tests raise IAPScript's flags in their own code.
+/// The offer and coins-bought sheets in this process, through the example's menu scene: a purchase
+/// is not granted by anything in a run, so the tests raise IAPScript's flags in their own code.
 /// </summary>
 public class SheetTests
 {
